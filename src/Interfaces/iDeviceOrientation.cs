@@ -1,0 +1,11 @@
+namespace weldebex.Interfaces
+{
+    public interface iDeviceOrientation
+    {
+        /// <summary>
+        /// Portrait is the only orientation request offered here.
+        /// </summary>
+        void setDeviceOrientationPortrait();
+        
+    }
+}

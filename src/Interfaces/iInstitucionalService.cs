@@ -1,0 +1,12 @@
+using System.Threading.Tasks;
+
+namespace weldebex.Interfaces
+{
+    /// <summary>
+    /// Returns a single T, not a list.
+    /// </summary>
+    public interface iInstitucionalService<T>
+    {
+        Task<T> GetInstitucionalAsync();
+    }
+}

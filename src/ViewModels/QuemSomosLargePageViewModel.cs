@@ -1,0 +1,14 @@
+using Prism.Navigation;
+
+namespace weldebex.ViewModels
+{
+    /// <summary>
+    /// Adds nothing to the base view model; it exists so Prism can pair it with its own page.
+    /// </summary>
+    public class QuemSomosLargePageViewModel : QuemSomosPageViewModel
+    {
+        public QuemSomosLargePageViewModel(INavigationService navigationService) : base(navigationService)
+        {
+        }
+    }
+}

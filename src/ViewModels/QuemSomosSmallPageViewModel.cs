@@ -1,0 +1,15 @@
+using Prism.Navigation;
+
+namespace weldebex.ViewModels
+{
+    /// <summary>
+    /// Adds nothing to the base view model; it exists so Prism can pair it with its own page.
+    /// </summary>
+    public class QuemSomosSmallPageViewModel : QuemSomosPageViewModel
+    {
+        public QuemSomosSmallPageViewModel(INavigationService navigationService) : base(navigationService)
+        {
+
+        }
+    }
+}
