@@ -2,11 +2,9 @@ using weldebex.ViewModels;
 using Xamarin.Forms;
 using weldebex.Moldels;
 using FFImageLoading.Forms;
-using Prism.Common;
 using Prism.Navigation;
 using Microsoft.AppCenter.Analytics;
 using weldebex.Models;
-using weldebex.Helpers;
 
 namespace weldebex.Custom
 {

@@ -2,7 +2,6 @@ using System;
 using FFImageLoading;
 using FFImageLoading.Cache;
 using FFImageLoading.Forms;
-using FFImageLoading.Transformations;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,0 +1,8 @@
+namespace weldebex.Models
+{
+    public class Episodio
+    {
+        public string Nome { get; set; }
+        public string Sinopse { get; set; }
+    }
+}

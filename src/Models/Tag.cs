@@ -1,0 +1,7 @@
+namespace weldebex.Models
+{
+    public class Tag
+    {
+        public string Nome { get; set; }
+    }
+}
