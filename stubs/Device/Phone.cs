@@ -38,6 +38,7 @@ namespace Handset
             if (_main == null)
             {
                 Device.PlatformServices = new PlatformServices();
+                Network.Watch();
                 DependencyService.Register<ISystemResourcesProvider, SystemResources>();
                 DependencyService.Register<iVideoPlayer, VideoPlayer>();
                 DependencyService.Register<iGAService, GAService>();
@@ -123,8 +124,8 @@ namespace Handset
         }
 
         /// <summary>
-        /// Runs what the app's awaits hand back until nothing comes for a moment and the page on top is not
-        /// busy; a page that comes on top gets the screen's size and Appearing, as a platform gives them.
+        /// Runs what the app's awaits hand back until no request is under way, nothing comes for a moment and
+        /// the page on top is not busy; a page that comes on top gets the screen's size and Appearing, as a platform gives them.
         /// </summary>
         static void Settle()
         {
@@ -133,7 +134,7 @@ namespace Handset
             {
                 bool ran = false;
                 Catch(() => ran = _main.RunOne(150));
-                if (ran || (Busy(Top()) && DateTime.Now < until))
+                if (ran || ((Network.Busy || Busy(Top())) && DateTime.Now < until))
                     continue;
                 var top = Top();
                 if (top == _shown)
@@ -141,6 +142,8 @@ namespace Handset
                 _shown?.SendDisappearing();
                 var appearing = _shown == null ? App.MainPage : top;
                 _shown = top;
+                foreach (var page in Chain())
+                    page.IsPlatformEnabled = true;
                 top.Layout(_screen);
                 Catch(appearing.SendAppearing);
             }
@@ -216,7 +219,7 @@ namespace Handset
                 case WebView web: return new[] { "web " + (web.Source as UrlWebViewSource)?.Url };
                 case ListView list: return Rows(list);
                 case StackLayout row when row.Orientation == StackOrientation.Horizontal:
-                    return new[] { string.Join(" ", row.Children.SelectMany(Texts)) };
+                    return new[] { string.Join(" ", row.Children.SelectMany(Texts)) }.Where(line => line != "");
                 default: return ((IElementController)element).LogicalChildren.SelectMany(Texts).ToList();
             }
         }

@@ -2,6 +2,7 @@
 // head registers in DependencyService (video player, analytics). What the phone does is printed and logged.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -83,6 +84,33 @@ namespace Handset
     {
         public void Track_App_Page(string PageNameToTrack) => Phone.Print("track " + PageNameToTrack);
         public void Track_App_Event(string GAEventCategory, string EventToTrack) => Phone.Print("event " + GAEventCategory + " " + EventToTrack);
+    }
+
+    /// <summary>
+    /// The phone's network activity: how many of the app's HTTP requests are under way.
+    /// </summary>
+    class Network : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+    {
+        static int _requests;
+
+        public static bool Busy => _requests > 0;
+
+        public static void Watch() => DiagnosticListener.AllListeners.Subscribe(new Network());
+
+        public void OnNext(DiagnosticListener listener)
+        {
+            if (listener.Name == "HttpHandlerDiagnosticListener")
+                listener.Subscribe(this);
+        }
+
+        public void OnNext(KeyValuePair<string, object> e)
+        {
+            if (e.Key == "System.Net.Http.HttpRequestOut.Start") Interlocked.Increment(ref _requests);
+            if (e.Key == "System.Net.Http.HttpRequestOut.Stop") Interlocked.Decrement(ref _requests);
+        }
+
+        public void OnCompleted() { }
+        public void OnError(Exception error) { }
     }
 
     /// <summary>
