@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -29,12 +28,9 @@ namespace weldebex.Tests
             probe.Stop();
         }
 
-        /// <summary>Taps the first numbered thing on the first line of the screen that holds the text.</summary>
-        protected static string Tap(string screen, string text)
-        {
-            var line = screen.Split('\n').First(l => l.Contains(text));
-            return Phone.Run("tap " + Regex.Match(line, @"\[(\d+)\]").Groups[1].Value);
-        }
+        /// <summary>Taps the numbered thing that first shows the text.</summary>
+        protected static string Tap(string screen, string text) =>
+            Phone.Run("tap " + Regex.Match(screen, @"\[(\d+)\][^\[\n]*" + Regex.Escape(text)).Groups[1].Value);
 
         protected static bool Logged(string line) => Phone.Log.Contains(line);
     }
