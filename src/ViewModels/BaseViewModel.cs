@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using System.Windows.Input;
 using weldebex.Interfaces;
 using Prism.Services;
+using Prism.Navigation;
 using weldebex.Moldels;
 using weldebex.Services;
 using weldebex.Common;
@@ -61,6 +62,17 @@ namespace weldebex.ViewModels
                 GASConnect.Track_App_Page("LIVE");
                 DependencyService.Get<iVideoPlayer>().videoSource(_urlLive);
             };
+        }
+
+        /// <summary>
+        /// The commands of a page that lists videos: a video's detail, the search page and the live stream.
+        /// </summary>
+        protected void SetVideoCommands(INavigationService navigationService)
+        {
+            TapDetalheCommand = new Command(obj => navigationService.NavigateAsync(GetVideoDetalhePage(false), new NavigationParameters { { "video", obj } }));
+            TapSearchCommand = new Command(obj => navigationService.NavigateAsync(GetSearchPage()));
+            TapLiveCommand = new Command(ExecuteLiveCommand);
+            LoadLive();
         }
 
         /// <summary>

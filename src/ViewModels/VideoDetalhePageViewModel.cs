@@ -15,7 +15,6 @@ namespace weldebex.ViewModels
     /// </summary>
     public class VideoDetalhePageViewModel : BaseViewModel, INavigationAware
     {
-        private readonly INavigationService _navigationService;
         private iVideoService<Video> _wsVideo;
         ObservableCollection<Video> _videosTags;
 
@@ -36,23 +35,12 @@ namespace weldebex.ViewModels
 
         public VideoDetalhePageViewModel(INavigationService navigationService)
         {
-            _navigationService = navigationService;
             _wsVideo = new VideoService();
             VideosTags = new ObservableCollection<Video>();
             TapPlayVideoCommand = new Command(obj => DependencyService.Get<iVideoPlayer>().videoSource(((Video)obj).GetUrlVideo()));
             ShareCommand = new Command(obj => Share.RequestAsync(new ShareTextRequest(((Video)obj).Episodio.Nome) { Uri = ((Video)obj).GetUrlVideo() }));
-            TapDetalheCommand = new Command(ExecuteGoDetalheVideo);
-            TapSearchCommand = new Command(obj => _navigationService.NavigateAsync(GetSearchPage()));
-            TapLiveCommand = new Command(ExecuteLiveCommand);
             TapCommandRetry = new Command(obj => LoadTagDados());
-            LoadLive();
-        }
-
-        void ExecuteGoDetalheVideo(Object obj)
-        {
-            var navigationParams = new NavigationParameters();
-            navigationParams.Add("video", (Video)obj);
-            _navigationService.NavigateAsync(GetVideoDetalhePage(false), navigationParams);
+            SetVideoCommands(navigationService);
         }
 
         public async Task LoadTagDados()

@@ -14,7 +14,6 @@ namespace weldebex.ViewModels
     /// </summary>
     public class VideosPageViewModel : BaseViewModel, INavigationAware
     {
-        private readonly INavigationService _navigationService;
         private iVideoService<Video> _wsVideo;
         Serie _serieSelecionada;
         ObservableCollection<Video> _videos;
@@ -33,21 +32,10 @@ namespace weldebex.ViewModels
 
         public VideosPageViewModel(INavigationService navigationService)
         {
-            _navigationService = navigationService;
             _wsVideo = new VideoService();
             Videos = new ObservableCollection<Video>();
-            TapDetalheCommand = new Command(ExecuteGoDetalheVideo);
-            TapSearchCommand = new Command(obj => _navigationService.NavigateAsync(GetSearchPage()));
-            TapLiveCommand = new Command(ExecuteLiveCommand);
             TapCommandRetry = new Command(obj => LoadData());
-            LoadLive();
-        }
-
-        void ExecuteGoDetalheVideo(Object obj)
-        {
-            var navigationParams = new NavigationParameters();
-            navigationParams.Add("video", (Video)obj);
-            _navigationService.NavigateAsync(GetVideoDetalhePage(false), navigationParams);
+            SetVideoCommands(navigationService);
         }
 
         public async Task LoadData()
