@@ -82,7 +82,7 @@ namespace weldebex.Tests
         public void AScheduleDayExpandsAndCollapsesAndOnlyTodayHasNow()
         {
             Phone.Start();
-            var tomorrow = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy");
+            var tomorrow = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
             var screen = Tap(Phone.Run("tab 3"), tomorrow);
             Assert.Contains("08:00 |", screen);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using weldebex.Moldels;
 
 namespace weldebex.Models
@@ -12,7 +13,6 @@ namespace weldebex.Models
         public string Title { get; set; }
         public string ShortName { get; set; }
         public bool Expanded { get; set; }
-        public int Index { get; set; }
         public int GradeCount { get; set; }
 
         public Grade(string title, string shortName, bool expanded, int index)
@@ -20,7 +20,6 @@ namespace weldebex.Models
             Title = title;
             ShortName = shortName;
             Expanded = expanded;
-            Index = index;
         }
 
         /// <summary>
@@ -30,8 +29,8 @@ namespace weldebex.Models
         {
             get
             {
-                var day = DateTime.ParseExact(Title, "yyyy-MM-dd", null);
-                var text = day.ToString("dd/MM/yyyy");
+                var day = DateTime.ParseExact(Title, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                var text = day.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 return day == DateTime.Today ? "HOJE - " + text : text;
             }
         }
