@@ -1,5 +1,7 @@
+using System.Linq;
 using Handset;
 using Prism.Navigation;
+using weldebex.ViewModels;
 using weldebex.Views;
 using Xamarin.Forms;
 using Xunit;
@@ -104,6 +106,10 @@ namespace weldebex.Tests
             Assert.True(Logged("play " + Media + "/institucional/360p.mp4"));
             Assert.True(Logged("open http://channel.example/"));
             Assert.True(Logged("open http://institute.example/"));
+
+            // Tapping the video before its address has come plays nothing.
+            UseDeadApi();
+            new QuemSomosSmallPageViewModel(null).TapVideoInsticutional.Execute(null);
         }
 
         [Fact]
@@ -164,8 +170,21 @@ namespace weldebex.Tests
             {
                 Phone.Run("offline");
                 Assert.True(Logged("alert Error: Sem internet"));
+                var alerts = Phone.Log.Count(line => line == "alert Error: Sem internet");
                 Phone.Run("tab 2");
                 Assert.True(Logged("alert Error: "));
+
+                // Pages that were opened and closed alert no more.
+                Phone.Run("online");
+                Tap(Phone.Run("show"), "series/1.jpg");
+                Phone.Run("back");
+                Tap(Phone.Run("tab 1"), "Vulcões");
+                Phone.Run("back");
+                Tap(Phone.Run("show"), "lupa");
+                Phone.Run("back");
+                Phone.Log.Clear();
+                Phone.Run("offline");
+                Assert.Equal(alerts, Phone.Log.Count(line => line == "alert Error: Sem internet"));
             }
             finally
             {

@@ -56,8 +56,8 @@ namespace weldebex.ViewModels
 
         private void TapVideoInsticutionalExecute(object obj)
         {
-            // Throws if the data or its Resolucoes is null, for example after a failed load.
-            if(DadosInstitucionais.Resolucoes.Resolution360p != null) { 
+            // Does nothing while the data or its Resolucoes is missing, for example after a failed load.
+            if(DadosInstitucionais?.Resolucoes?.Resolution360p != null) { 
                 string uri = DadosInstitucionais.Resolucoes.Resolution360p;
                 DependencyService.Get<iVideoPlayer>().videoSource(uri);
 

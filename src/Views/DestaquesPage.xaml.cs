@@ -15,10 +15,10 @@ namespace weldebex.Views
 
             try
             {
-                // The handler is attached and never detached, so the plugin keeps this page alive
-                // and it keeps alerting after being left. Any exception from the plugin is
-                // swallowed, leaving the page without change alerts.
-                CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                // The handler is attached only while the page is on screen, so the plugin lets a
+                // page that was left go and it alerts no more.
+                Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
             }
             catch
             {

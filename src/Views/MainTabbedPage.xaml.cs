@@ -15,7 +15,8 @@ namespace weldebex.Views
 
             try
             {
-                Plugin.Connectivity.CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Appearing += (sender, e) => Plugin.Connectivity.CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => Plugin.Connectivity.CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
 
                 // Not awaited, so the tabs load at once and UrlLive stays null until the live
                 // lookup returns.

@@ -12,10 +12,10 @@ namespace weldebex.Views
             InitializeComponent();
             try
             {
-                // Subscribing in the constructor catches later connection changes; the handler is
-                // never removed here, so the plugin keeps this page alive after it closes. Any
-                // exception while subscribing is swallowed.
-                CrossConnectivity.Current.ConnectivityChanged += (Curret_ConnectivityChanged);
+                // Catches connection changes while the page is on screen; the handler is removed
+                // when it is left, so the plugin does not keep this page alive after it closes.
+                Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
                 
             }
             catch (Exception)

@@ -18,7 +18,8 @@ namespace weldebex.Views
             InitializeComponent();
 			try
 			{
-				CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+				Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+				Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
 			}
 			catch (Exception ex) { }
 

@@ -15,9 +15,10 @@ namespace weldebex.Views
 
             try
             {
-                // The page subscribes to the shared connectivity event and never unsubscribes, so
-                // the page stays referenced while the event source lives.
-                CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                // The page subscribes to the shared connectivity event only while it is on screen,
+                // so the event source does not keep it referenced.
+                Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
             }
             catch (Exception)
             {

@@ -24,7 +24,8 @@ namespace weldebex.Views
 
             try
             {
-                CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
             }
             catch (Exception ex)
             {
@@ -43,8 +44,8 @@ namespace weldebex.Views
         }
 
         /// <summary>
-        /// Runs for every connectivity change, not just this page's; the handler is never
-        /// unsubscribed, so each page instance keeps receiving events.
+        /// Runs for every connectivity change while the page is on screen; the handler is
+        /// unsubscribed when the page is left.
         /// </summary>
         async void Curret_ConnectivityChanged(object sender, Plugin.Connectivity.Abstractions.ConnectivityChangedEventArgs e)
         {

@@ -16,9 +16,9 @@ namespace weldebex.Views
 
             try
             {
-                // Warns when the connection drops while the page is open. If subscribing throws,
-                // the error is swallowed and only the check in OnAppearing remains.
-                CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                // Warns when the connection drops while the page is on screen.
+                Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
             }
             catch (Exception)
             {

@@ -20,8 +20,9 @@ namespace weldebex.Views
             GoVideoNotification(video);
             try
             {
-                // Subscribed for the page's lifetime; no unsubscribe is shown.
-                CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                // Subscribed while the page is on screen, unsubscribed when it is left.
+                Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
             }
             catch (Exception)
             {

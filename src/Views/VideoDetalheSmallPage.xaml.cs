@@ -19,9 +19,9 @@ namespace weldebex.Views
             GoVideoNotification(video);
             try
             {
-                // If subscribing throws, the error is swallowed so the page still opens, just
-                // without drop alerts.
-                CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                // Drop alerts only while the page is on screen; a closed page is not kept.
+                Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
             }
             catch (Exception) { }
         }

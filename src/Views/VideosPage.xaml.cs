@@ -18,9 +18,10 @@ namespace weldebex.Views {
                 this.ToolbarItems.Clear();
             }
             try {
-                // The handler is never detached, so each page instance stays subscribed after
-                // navigating away.
-                CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                // The handler is detached when the page is left, so an old page instance does not
+                // stay subscribed after navigating away.
+                Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
             }catch(Exception)
             {
             }

@@ -10,15 +10,16 @@ namespace weldebex.Views
     public partial class WebPage : ContentPage
     {
         /// <summary>
-        /// Subscribes to the process-wide connectivity event and never unsubscribes, so each
-        /// constructed page keeps receiving changes for the life of the plugin instance.
+        /// Subscribes to the process-wide connectivity event while the page is on screen and
+        /// unsubscribes when it is left, so a closed page receives no more changes.
         /// </summary>
         public WebPage()
         {
             InitializeComponent();
             try
             {
-                CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Appearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged += Curret_ConnectivityChanged;
+                Disappearing += (sender, e) => CrossConnectivity.Current.ConnectivityChanged -= Curret_ConnectivityChanged;
 
             }
             catch (Exception)
