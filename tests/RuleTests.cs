@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Handset;
+using Newtonsoft.Json;
 using weldebex.Common;
 using weldebex.Models;
 using weldebex.Moldels;
@@ -19,6 +20,7 @@ namespace weldebex.Tests
         {
             var video = new Video { Duracao = "01:05:30:00", Publicacao = "2020-03-05", Tags = new List<Tag> { new Tag { Nome = "Mar" }, new Tag { Nome = "Ciência" } } };
             Assert.Equal("66 min", video.DuracaoEmMinutos);
+            Assert.Equal("65'30\"", video.GetDuracao());
             Assert.Equal("5-03-2020", video.GetdataCadastroFormat);
             Assert.Equal("Mar, Ciência", video.GetTagsNameCancat);
 
@@ -26,6 +28,13 @@ namespace weldebex.Tests
             Assert.Equal("0 min", unknown.DuracaoEmMinutos);
             Assert.Equal("", unknown.GetdataCadastroFormat);
             Assert.Equal("", unknown.GetTagsNameCancat);
+        }
+
+        [Fact]
+        public void CategoriesAreReadFromTheirObject()
+        {
+            var categorias = JsonConvert.DeserializeObject<Categorias>("{\"categorias\":[{\"Index\":3,\"Nome\":\"Infantil\"}]}");
+            Assert.Equal("Infantil", Assert.Single(categorias.categorias).Nome);
         }
 
         [Fact]

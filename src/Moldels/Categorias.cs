@@ -11,10 +11,9 @@ namespace weldebex.Moldels
     }
 
     /// <summary>
-    /// Newtonsoft reads this type as a JSON array rather than an object, so the categorias property
-    /// is not filled by name.
+    /// Newtonsoft reads this type as a JSON object, filling the categorias property by name.
     /// </summary>
-    [JsonArray]
+    [JsonObject]
     public class Categorias
     {
         public List<Categoria> categorias { get; set; }

@@ -183,8 +183,8 @@ namespace weldebex.Moldels
                     try
                     {
                         TimeSpan t = TimeSpan.Parse(Duracao.Substring(0, 8));
-                        // Hours are dropped, so "01:05:30:00" shows as 5'30".
-                        return t.Minutes + "'" + t.Seconds + "\"";
+                        // Hours count as minutes, so "01:05:30:00" shows as 65'30".
+                        return (int)t.TotalMinutes + "'" + t.Seconds + "\"";
                     }
                     catch (Exception)
                     {
