@@ -1,6 +1,8 @@
 using Prism.Navigation;
 using Prism.Services;
 using System;
+using System.Globalization;
+using System.Linq;
 using System.Threading.Tasks;
 using weldebex.Interfaces;
 using weldebex.Models;
@@ -91,12 +93,15 @@ namespace weldebex.ViewModels
                     _navigationService.NavigateAsync(GetVideoDetalhePage(false), navigationParams);
 
                 }
-                // Skipped if an exception is thrown, which leaves Busy set to true.
                 Busy = false;
             }
             catch (Exception e)
             {
 
+            }
+            finally
+            {
+                Busy = false;
             }
 
         }
@@ -121,7 +126,8 @@ namespace weldebex.ViewModels
 
         public async Task LoadDataAsync()
         {
-            // A retry appends to _allGroups without clearing it, so days can appear twice.
+            // A retry starts again from no days, so a day loaded before the failure is not shown twice.
+            _allGroups.Clear();
             ws = new VideoService();
             var programacaoService = new ProgramacaoService();
             try
@@ -168,7 +174,7 @@ namespace weldebex.ViewModels
             {
                 int i = 0;
                 var minuto = DateTime.Now.Minute;
-                var hora = DateTime.Now.Hour.ToString().PadLeft(2, '0');
+                var hora = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
                 foreach (Grade group in _allGroups)
                 {
@@ -182,12 +188,11 @@ namespace weldebex.ViewModels
 
                         if (newGroup.FormatedTitle.Contains("HOJE"))
                         {
+                            // The program on now is the last one that has started.
+                            var atual = group.LastOrDefault(p => string.CompareOrdinal(p.Inicio, hora) <= 0);
                             foreach (Programa programa in group)
                             {
-                                // Matches on the hour only: a program at 14:50 is marked at 14:05.
-                                // GetHorario must have at least two characters, or the catch stops
-                                // the rebuild partway.
-                                if (programa.GetHorario.Substring(0, 2) == hora)
+                                if (programa == atual)
                                 {
                                     if (!_acheiHora)
                                     {
