@@ -24,6 +24,7 @@ namespace weldebex.ViewModels
         bool _caixaListaVideo, _caixaListaTermos;
         List<Video> _videos;
         List<string> _lista;
+        int _autocompletes;
 
         public Command TextChangedCommand { get; set; }
         public Command TapSelectItemCommand { get; set; }
@@ -185,13 +186,16 @@ namespace weldebex.ViewModels
             try
             {
                 ModoInicioBusca();
+                var pedido = ++_autocompletes;
 
                 var parametros = new Dictionary<string, string>();
                 parametros.Add("termo", SearchText.ToLower());
 
-                // Results go straight to Lista; an earlier call that finishes later can overwrite
-                // newer suggestions.
-                Lista = await ws.GetAutocompleate(parametros);
+                // Only the latest call's results go to Lista; an earlier call that finishes later
+                // is dropped.
+                var lista = await ws.GetAutocompleate(parametros);
+                if (pedido == _autocompletes)
+                    Lista = lista;
                 ModoFimBusca("termo");
 
             }
