@@ -8,7 +8,7 @@ namespace weldebex.Custom
         /// Registered under the name "isVisible" with default true; changing it shows or hides the
         /// whole view.
         /// </summary>
-        public static readonly BindableProperty TitleTextProperty =
+        public static readonly BindableProperty isVisibleProperty =
              BindableProperty.Create("isVisible", typeof(bool), typeof(CustomActivityIndicator), true, propertyChanged: VisiblePropertyChanged);
 
         public CustomActivityIndicator()
