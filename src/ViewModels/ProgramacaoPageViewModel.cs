@@ -93,7 +93,6 @@ namespace weldebex.ViewModels
                     _navigationService.NavigateAsync(GetVideoDetalhePage(false), navigationParams);
 
                 }
-                Busy = false;
             }
             catch (Exception e)
             {
