@@ -8,8 +8,8 @@ using Xunit;
 
 namespace weldebex.Tests
 {
-    /// <summary>One test a job, as a user runs it on the phone.</summary>
-    public class JobTests : AppTest
+    /// <summary>One test a feature, as a user runs it on the phone.</summary>
+    public class FeatureTests : AppTest
     {
         const string Media = "https://media.weldebex.example";
 
