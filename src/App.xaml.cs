@@ -47,7 +47,7 @@ namespace weldebex
 
         public static void DoOneSignal()
         {
-            var oneSignalPage = OneSignal.Current.StartInit("YOUR_ONESIGNAL_APP_ID")
+            var oneSignalBuilder = OneSignal.Current.StartInit("YOUR_ONESIGNAL_APP_ID")
          .Settings(new Dictionary<string, bool>
          {
                 { IOSSettings.kOSSettingsKeyAutoPrompt, true },
@@ -56,11 +56,10 @@ namespace weldebex
          .InFocusDisplaying(OSInFocusDisplayOption.Notification);
 
             // Runs when the user taps a notification, so the app navigates only on that tap.
-            oneSignalPage.HandleNotificationOpened(async result => await GoNotification(result.notification.payload.additionalData));
+            oneSignalBuilder.HandleNotificationOpened(async result => await GoNotification(result.notification.payload.additionalData));
 
-            oneSignalPage.HandleNotificationReceived(notification =>
+            oneSignalBuilder.HandleNotificationReceived(notification =>
          {
-             Dictionary<string, object> data = notification.payload.additionalData;
          }).EndInit();
 
             OneSignal.Current.IdsAvailable((playerID, pushToken) =>
@@ -79,10 +78,10 @@ namespace weldebex
                 return;
 
             // The id is passed on as its string form whatever type the payload holds.
-            var obj = (data["idVideo"]).ToString();
-            iVideoService<Video> _videoService = new VideoService();
+            var idVideo = data["idVideo"].ToString();
+            iVideoService<Video> videoService = new VideoService();
 
-            Video vd = await _videoService.GetVideoIdAsync(obj);
+            Video video = await videoService.GetVideoIdAsync(idVideo);
 
 
 
@@ -93,11 +92,11 @@ namespace weldebex
             // Phones get the small detail layout and every other idiom gets the large one.
             if (Device.Idiom == TargetIdiom.Phone)
             {
-                navigationPage = new CustomNavigationPage("Teste", new VideoDetalheSmallPage(vd));
+                navigationPage = new CustomNavigationPage("Teste", new VideoDetalheSmallPage(video));
             }
             else
             {
-                navigationPage = new CustomNavigationPage("Teste", new VideoDetalheLargePage(vd));
+                navigationPage = new CustomNavigationPage("Teste", new VideoDetalheLargePage(video));
 
             }
 
