@@ -41,13 +41,13 @@ namespace weldebex.Views
                 {
                     // This drops the XAML live and search items, so iOS shows only Close.
                     ToolbarItems.Clear();
-                    var noar = new ToolbarItem("Close", "img_close", HandleAction, ToolbarItemOrder.Primary);
-                    ToolbarItems.Add(noar);
+                    var actionToolbar = new ToolbarItem("Close", "img_close", HandleAction, ToolbarItemOrder.Primary);
+                    ToolbarItems.Add(actionToolbar);
                 }
 
-                var view = (VideoDetalheSmallPageViewModel)BindingContext;
-                view.VideoSelecionado = video;
-                view.LoadTagDados();
+                var vm = (VideoDetalheSmallPageViewModel)BindingContext;
+                vm.VideoSelecionado = video;
+                vm.LoadTagDados();
             }
             else
             {
@@ -86,11 +86,11 @@ namespace weldebex.Views
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
-            double imgHeigth = height / width;
+            double heightRatio = height / width;
             thumbVideo.WidthRequest = width;
             // The thumbnail is half the width plus the height/width ratio. For example, 400x800
             // gives 200 + 2 = 202.
-            thumbVideo.HeightRequest = (width / 2) + imgHeigth;
+            thumbVideo.HeightRequest = (width / 2) + heightRatio;
 
         }
 
