@@ -131,21 +131,21 @@ namespace weldebex.ViewModels
             var programacaoService = new ProgramacaoService();
             try
             {
-                var lista =  await programacaoService.GetProgramacaoGradeAsync();
+                var programacoes =  await programacaoService.GetProgramacaoGradeAsync();
                 int i = 0;
-                foreach (var item in lista)
+                foreach (var programacao in programacoes)
                 {
                   
-                    var list = new Grade(item.Data, item.Data, false, i);
+                    var grade = new Grade(programacao.Data, programacao.Data, false, i);
 
-                    foreach (var item2 in item.Programas)
+                    foreach (var programa in programacao.Programas)
                     {
-                        list.Add(item2);
+                        grade.Add(programa);
                         // Ends up holding the last program of the last day.
-                        SelectItemGrade = item2;
+                        SelectItemGrade = programa;
                     }
 
-                    _allGroups.Add(list);
+                    _allGroups.Add(grade);
                     i++;
                 }
 
@@ -172,7 +172,6 @@ namespace weldebex.ViewModels
             try
             {
                 int i = 0;
-                var minuto = DateTime.Now.Minute;
                 var hora = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
                 foreach (Grade group in _allGroups)
