@@ -83,11 +83,9 @@ namespace weldebex.ViewModels
             if(Device.RuntimePlatform == "Android")
             {
                 LiveService live = new LiveService();
-                string resultado = "";
                 try
                 {
-                    resultado = await live.GetLiveAsync();
-                    _urlLive = resultado;
+                    _urlLive = await live.GetLiveAsync();
                 }
                 catch (Exception)
                 {

@@ -60,7 +60,6 @@ namespace weldebex.ViewModels
 
         public async Task LoadData()
         {
-            var videos = new List<Video>();
             // Replaces the collection, so a retry never appends to the previous results.
             VideosDestaque = new ObservableCollection<Video>();
             try

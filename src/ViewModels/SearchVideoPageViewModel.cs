@@ -226,7 +226,6 @@ namespace weldebex.ViewModels
 
         void TextChangedCommandExecute(object obj)
         {
-            var bar = (SearchBar)obj;
         }
 
     }

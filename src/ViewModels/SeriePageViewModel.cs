@@ -78,8 +78,6 @@ namespace weldebex.ViewModels
         public async Task LoadData()
         {
 
-            var series = new List<Serie>();
-
             try
             {
                 var resultadoSerie = await _wsSerie.GetSeries();

@@ -83,13 +83,11 @@ namespace weldebex.Views
         public async System.Threading.Tasks.Task LoadLive()
         {
             Services.LiveService ls = new Services.LiveService();
-            string live = "";
             try
             {
-                live = await ls.GetLiveAsync();
                 // Left unset if GetLiveAsync throws, so the live button stays inert for the page's
                 // lifetime.
-                UrlLive = live;
+                UrlLive = await ls.GetLiveAsync();
             }
             catch (Exception ex)
             {
